@@ -53,8 +53,8 @@ namespace kta323tester
 				return;
 			}
 			Form1 form = MyProject.Forms.Form1;
-			// SorI selects how the reply is read: 0 for eight inputs, 1 for four outputs, 2 for
-			// three analogue values.
+			// SorI selects how the reply is read: 0 for the eight relays, 1 for the four inputs,
+			// 2 for the three analogue values.
 			switch (SorI)
 			{
 				case 0:
@@ -71,7 +71,7 @@ namespace kta323tester
 						ShowState(buttons[bit], (value & mask) == mask);
 						mask = checked(mask * 2);
 					}
-					// 255 means all eight input bits are set.
+					// 255 means all eight relays are on.
 					ShowState(form.Button9, value == 255);
 					ShowState(form.Button10, value == 0);
 					break;
