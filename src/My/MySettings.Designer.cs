@@ -1,11 +1,8 @@
-using Microsoft.VisualBasic.ApplicationServices;
-using Microsoft.VisualBasic.CompilerServices;
 using System;
 using System.CodeDom.Compiler;
 using System.ComponentModel;
 using System.Configuration;
 using System.Diagnostics;
-using System.Threading;
 
 namespace kta323tester.My
 {
@@ -35,23 +32,12 @@ namespace kta323tester.My
 			{
 				if (!MySettings.addedHandler)
 				{
-					object obj = MySettings.addedHandlerLockObject;
-					ObjectFlowControl.CheckForSyncLockOnValueType(obj);
-					bool flag = false;
-					try
+					lock (MySettings.addedHandlerLockObject)
 					{
-						Monitor.Enter(obj, ref flag);
 						if (!MySettings.addedHandler)
 						{
-							MyProject.Application.Shutdown += new ShutdownEventHandler(MySettings.AutoSaveSettings);
+							MyProject.Application.Shutdown += MySettings.AutoSaveSettings;
 							MySettings.addedHandler = true;
-						}
-					}
-					finally
-					{
-						if (flag)
-						{
-							Monitor.Exit(obj);
 						}
 					}
 				}
