@@ -23,8 +23,7 @@ namespace kta323tester.My.Resources
 			{
 				if (object.ReferenceEquals(Resources.resourceMan, null))
 				{
-					ResourceManager resourceManager = new ResourceManager("kta323tester.Resources", typeof(Resources).Assembly);
-					Resources.resourceMan = resourceManager;
+					Resources.resourceMan = new ResourceManager("kta323tester.Resources", typeof(Resources).Assembly);
 				}
 				return Resources.resourceMan;
 			}
